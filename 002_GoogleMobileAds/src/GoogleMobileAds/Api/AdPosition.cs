@@ -1,0 +1,19 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// The ad position.
+    /// </summary>
+    public enum AdPosition
+    {
+        /// <summary>
+        /// Display the emulator at the top of the screen.
+        /// </summary>
+        Top,
+
+        /// <summary>
+        /// Display the emulator at the bottom of the screen.
+        /// </summary>
+        Bottom
+
+    }
+}

@@ -18,6 +18,7 @@ static class menu_scene
 
 		GameObject heavy = menu_bike("tall_gay_menu", "bike_crb", "biker-v3");
 		GameObject harlay = menu_bike("Fatguy-menu", "bike_body", "biker_fat-01");
+		harlay.SetActive(false);
 		GameObject[] axes_heavy = kit.children(heavy.transform.FindChild("Bip01").gameObject, true, "axe_1", "axe_2", "axe_3", "axe_4");
 		GameObject[] guns_heavy = kit.children(heavy.transform.FindChild("Bip01").gameObject, true, "gun_1", "gun_2");
 		GameObject[] axes_harlay = kit.children(harlay.transform.FindChild("Bip01").gameObject, true, "axe_1", "axe_2", "axe_3", "axe_4");

@@ -295,10 +295,6 @@ public class sleectaccessories : MonoBehaviour
 			shooter_ammo_axe [1].SetActive (true);
 			shooter_ammo_axe [2].SetActive (false);
 			shooter_ammo_axe [3].SetActive (false);
-			
-			// On repeat picks this line hides the button just shown, so an unbought axe 2 shows no
-			// buy button after the first pick.
-			buy_btn.SetActive (false);
 		}
 	}
 	//this will show axes on the screen once selected.
@@ -695,13 +691,13 @@ public class sleectaccessories : MonoBehaviour
 		}//---------------------------------------------------
 		else if(shooter_ammo_pistel[1].activeInHierarchy)
 		{//can get the second shotgun
-			// The gun costs 4000; there is no gun key like axe_num, so only the active objects
-			// show the choice.
+			// The gun costs 4000 and is saved as "gun" 2, as the axes are saved under axe_num.
 			if(PlayerPrefs.GetInt("cash",0) > 4000)
 			{
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash",0) - 4000);
 				buy_btn.SetActive(false);
 				PlayerPrefs.SetInt("get_gun",1);
+				PlayerPrefs.SetInt("gun", 2);
 				prices[3].SetActive(false);
 				show_msg.SetActive(true);
 				effect.Text = "Purchased";

@@ -14,6 +14,11 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", x, y);
+		}
 	}
 
 	public struct Vector3
@@ -115,6 +120,11 @@ namespace UnityEngine
 			this.y = y;
 			this.width = width;
 			this.height = height;
+		}
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "(width {0:0.##}, height {1:0.##})", width, height);
 		}
 	}
 

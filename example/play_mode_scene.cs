@@ -46,7 +46,7 @@ static class play_mode_scene
 
 		GameObject player = kit.at(kit.make("player"), -6.585f, 0f, 0f);
 		player.tag = "Player";
-		kit.box(player, new Vector3(0f, 0.75f, 0f), new Vector3(0.5f, 1.5f, 3f), false);
+		kit.box(player, new Vector3(0f, 0.75f, 0f), new Vector3(0.4f, 1.5f, 3f), false);
 		player.AddComponent<AudioSource>();
 		controller_script controller = player.AddComponent<controller_script>();
 		set_ammo_model ammo = player.AddComponent<set_ammo_model>();
@@ -190,6 +190,6 @@ static class play_mode_scene
 		attack.clip = new AudioClip("rival_attack", 0.5f);
 		GameObject axe_point = kit.at(kit.make("axe_point", obj), 0f, 1f, 0f);
 		axe_point.tag = "Axe_point";
-		kit.box(axe_point, Vector3.zero, new Vector3(0.6f, 1.5f, 1.5f), false);
+		kit.box(axe_point, Vector3.zero, new Vector3(0.6f, 1.5f, 2f), false);
 	}
 }

@@ -873,6 +873,7 @@ public class player_actions : MonoBehaviour {
 
 		PlayerPrefs.SetInt ("boost", PlayerPrefs.GetInt ("boost", 0) + 1);
 		allow_boost = true;
+		GameObject.Find ("global_like_obj").GetComponent<gs_in_play_mode> ().boost_cam_effect_flag = true;
 
 		//shield score
 

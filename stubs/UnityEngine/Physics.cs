@@ -75,7 +75,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (!inside && near <= far && near < hitInfo.distance)
+				if (!inside && near <= far && far > 0f && near < hitInfo.distance)
 					hitInfo = new RaycastHit { transform = box.transform, distance = near };
 			}
 			return hitInfo.transform != null;

@@ -82,6 +82,7 @@ static class play_mode_scene
 		GameObject camera = kit.make("Main Camera");
 		kit.source(camera, null);
 		camera.AddComponent<start_sound>().audio = kit.sounds(1f, "three", "two", "one", "go");
+		// The rider's follow camera goes first: GetComponent<SmoothFollowCSharp> would also find the ragdoll's.
 		camera.AddComponent<SmoothFollowCSharp>().target = actions.cam_follow.transform;
 		SmoothFollowCSharp_rackdoll crash_camera = camera.AddComponent<SmoothFollowCSharp_rackdoll>();
 		crash_camera.enabled = false;

@@ -123,6 +123,9 @@ public class menu_tests : game_test
 		Assert.True(shown("selection_cat"));
 		Assert.True(obj("tall_gay_menu").GetComponent<bike_rotate>().enabled && shown("tall_gay_menu"));
 		Assert.True(obj("Fatguy-menu").GetComponent<bike_rotate>().enabled && shown("Fatguy-menu"));
+		float turned = obj("Fatguy-menu").transform.eulerAngles.y;
+		run("wait 0.5");
+		Assert.Equal(10f, obj("Fatguy-menu").transform.eulerAngles.y - turned, 2);
 		run("key escape\nwait 2");
 		Assert.True(shown("start_cat"));
 		Assert.False(shown("selection_cat"));
@@ -334,7 +337,9 @@ public class menu_tests : game_test
 		Assert.False(obj("tall_gay_menu/Bip01/axe_1").activeSelf);
 		Vector3 bg = obj("bg").transform.position, orbit = obj("orbit_light").transform.position;
 		float gear = obj("settings").transform.localEulerAngles.z, glow = obj("play_glow").GetComponent<Image>().color.a;
-		run("wait 1.5");
+		run("wait 0.5");
+		Assert.True(obj("cash_img").GetComponent<Image>().color.a < 1f);
+		run("wait 1");
 		Assert.True(obj("bike_sounds").GetComponent<AudioSource>().isPlaying);
 		Assert.NotEqual(bg.z, obj("bg").transform.position.z);
 		Assert.NotEqual(orbit.x, obj("orbit_light").transform.position.x);

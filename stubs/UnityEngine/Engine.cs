@@ -101,12 +101,12 @@ namespace UnityEngine
 			while (again)
 			{
 				again = false;
-				foreach (MonoBehaviour behaviour in live_behaviours().Where(b => !b.awoken))
+				foreach (MonoBehaviour behaviour in live<MonoBehaviour>().Where(b => !b.awoken))
 				{
 					behaviour.awoken = again = true;
 					call(behaviour, "Awake");
 				}
-				foreach (MonoBehaviour behaviour in live_behaviours().Where(b => b.enabled && !b.started))
+				foreach (MonoBehaviour behaviour in live<MonoBehaviour>().Where(b => b.enabled && !b.started))
 				{
 					behaviour.started = again = true;
 					call(behaviour, "Start");
@@ -183,38 +183,33 @@ namespace UnityEngine
 			return clone;
 		}
 
-		static List<MonoBehaviour> live_behaviours()
+		/// <summary>The components of that type on the scene's active objects.</summary>
+		internal static List<T> live<T>() where T : Component
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 		}
 
 		static void send_all(string message)
 		{
-			foreach (MonoBehaviour behaviour in live_behaviours())
+			foreach (MonoBehaviour behaviour in live<MonoBehaviour>())
 				if (behaviour.enabled && behaviour.started && behaviour.gameObject.activeInHierarchy && !behaviour.gameObject.destroyed)
 					call(behaviour, message);
-		}
-
-		internal static List<BoxCollider> colliders()
-		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()).ToList();
 		}
 
 		/// <summary>Trigger messages when either box is a trigger, else the collision message, to both objects.</summary>
 		static void physics()
 		{
-			List<BoxCollider> boxes = colliders();
+			List<BoxCollider> boxes = live<BoxCollider>();
+			HashSet<long> overlapping = new HashSet<long>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					BoxCollider a = boxes[i], b = boxes[j];
 					long pair = ((long)Math.Min(a.id, b.id) << 32) | (long)Math.Max(a.id, b.id);
 					if (!a.overlaps(b))
-					{
-						touching.Remove(pair);
 						continue;
-					}
-					bool first = touching.Add(pair);
+					bool first = !touching.Contains(pair);
+					overlapping.Add(pair);
 					if (a.isTrigger || b.isTrigger)
 					{
 						if (first)
@@ -231,6 +226,7 @@ namespace UnityEngine
 						send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 					}
 				}
+			touching = overlapping;
 		}
 
 		static void send(GameObject obj, string message, object argument)

@@ -93,10 +93,10 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T>() where T : Component
 		{
-			for (Transform t = transform; t != null; t = t.parent)
-				if (t.GetComponent<T>() != null)
-					return t.GetComponent<T>();
-			return null;
+			T found = null;
+			for (Transform t = transform; t != null && found == null; t = t.parent)
+				found = t.GetComponent<T>();
+			return found;
 		}
 
 		/// <summary>An active object by name, or by a path "a/b/c" matched against the end of its ancestry.</summary>

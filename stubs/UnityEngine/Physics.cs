@@ -54,7 +54,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			Vector3 d = direction.normalized;
-			foreach (BoxCollider box in Engine.colliders())
+			foreach (BoxCollider box in Engine.live<BoxCollider>())
 			{
 				if (box.isTrigger)
 					continue;

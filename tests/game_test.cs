@@ -20,6 +20,12 @@ public class game_test
 			game.run(line);
 	}
 
+	/// <summary>From the start panel through the selection to the chosen bike's accessories.</summary>
+	protected void open_accessories(string bike)
+	{
+		run("wait 1\nclick on_play_click\nwait 2.5\nclick " + bike + "\nwait 0.2");
+	}
+
 	protected static GameObject obj(string name)
 	{
 		return Engine.find(name);

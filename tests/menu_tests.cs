@@ -16,11 +16,6 @@ public class menu_tests : game_test
 		return obj(name).GetComponent<Renderer>().material.mainTexture.name;
 	}
 
-	void open_accessories(string bike)
-	{
-		run("wait 1\nclick on_play_click\nwait 2.5\nclick " + bike + "\nwait 0.2");
-	}
-
 	[Fact]
 	public void launch_shows_the_start_panel_saved_settings_cash_music_and_ads()
 	{

@@ -30,7 +30,8 @@ public class play_mode_tests : game_test
 	void play_from_menu(string bike)
 	{
 		relaunch("menu");
-		run("wait 1\nclick on_play_click\nwait 2.5\nclick " + bike + "\nwait 0.2\nclick start_play_mode\nwait 0.2");
+		open_accessories(bike);
+		run("click start_play_mode\nwait 0.2");
 		Assert.Equal("play_mode", Engine.scene);
 	}
 

@@ -344,8 +344,8 @@ public class play_mode_tests : game_test
 		Assert.False(shown("player/heavy/nitro"));
 		Assert.True(camera.distance < 3.25f);
 		run("wait 0.2");
-		Assert.Equal(3f, camera.distance, 3);
-		Assert.Equal(1.4f, camera.height, 3);
+		Assert.Equal(2.75f, camera.distance, 3);
+		Assert.Equal(1.3f, camera.height, 3);
 		run("wait 1");
 		Assert.False(obj("Main Camera").GetComponent<MotionBlur>().enabled);
 	}
@@ -398,7 +398,7 @@ public class play_mode_tests : game_test
 		run("click purchase_health");
 		Assert.Equal(9, rider.health);
 		Assert.Equal(score % 100, global_haldler.score);
-		Assert.Equal("Purchased", message("purchased"));
+		Assert.Equal("You Dont Have Enough Cash", message("purchased"));
 
 		until(() => rider.health == 7, 30f);
 		score_by_boosting(750);
@@ -414,12 +414,14 @@ public class play_mode_tests : game_test
 	public void escape_pauses_with_stats_cash_and_ads_and_the_button_resumes()
 	{
 		PlayerPrefs.SetInt("cash", 100);
+		PlayerPrefs.SetInt("distt", 5000);
 		run("wait 4.5\nclick on_boost\nkey escape");
 		Assert.True(shown("pause_cat"));
 		Assert.False(shown("play_cat"));
 		Assert.Equal(110, PlayerPrefs.GetInt("cash"));
 		Assert.Equal(1f / 500f, obj("stats_5").GetComponent<Image>().fillAmount, 5);
 		Assert.Equal(110f / 1000000f, obj("stats_0").GetComponent<Image>().fillAmount, 6);
+		Assert.Equal(5000f / 1000000f, obj("stats_3").GetComponent<Image>().fillAmount, 6);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.True(AdsManager.SharedObject().banner && AdsManager.SharedObject().heyzap_interstitial);
@@ -474,6 +476,10 @@ public class play_mode_tests : game_test
 	[Fact]
 	public void restart_replays_from_a_fresh_run_and_the_menu_reopens_on_the_last_bike()
 	{
+		run("wait 4.5\nkey escape\nclick move_to_menu\nwait 2.1");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, AudioListener.volume);
+		Assert.True(AdsManager.SharedObject().admob_interstitial);
 		play_from_menu("harlay_selected");
 		run("wait 4.5\nclick on_boost\nkey escape\nclick restart\nwait 0.04");
 		Assert.Equal("play_mode", Engine.scene);

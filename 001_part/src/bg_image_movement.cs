@@ -32,7 +32,7 @@ public class bg_image_movement : MonoBehaviour {
 		} else if (move_outword) {
 			transform.localPosition += new Vector3 (0f, 0f, 7 * Time.deltaTime);
 			if (transform.localEulerAngles.y > 0) {
-				transform.localEulerAngles += new Vector3 (0f, -0.65f * Time.deltaTime, 0f);
+				transform.localEulerAngles += new Vector3 (0f, -Mathf.Min (0.65f * Time.deltaTime, transform.localEulerAngles.y), 0f);
 			}
 		}
 	}

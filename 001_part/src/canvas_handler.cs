@@ -162,6 +162,9 @@ public class canvas_handler : MonoBehaviour {
         AdsManager.SharedObject().HideBanner();
         AdsManager.SharedObject().HideHeyzapInterstitial();
         global_haldler.reset();
+        // The pause and death screens leave timeScale and volume at 0, so both come back first.
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
         Application.LoadLevel("menu");
     }
 
@@ -207,11 +210,11 @@ public class canvas_handler : MonoBehaviour {
     }
 
     public void purchase_health() {
-        if (global_haldler.score > 0)
+        if (global_haldler.score >= 100)
         {
             // Each health point costs 100 score. At 750 score and 7 health, only 3 are bought and
             // 450 is left. At 250 score and 4 health, 2 are bought and 50 is left. A score of 1–99
-            // buys none.
+            // is not enough cash.
             int no_of_health_require = global_haldler.score / 100;
             int remainder = global_haldler.score % 100;
            int cur_health =  GameObject.FindWithTag("Player").GetComponent<controller_script>().health;

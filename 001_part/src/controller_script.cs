@@ -211,13 +211,13 @@ public class controller_script : MonoBehaviour
             if (player_type)
             {
                 heavy_bike.animation.Play("unstable");
+                Invoke("running", heavy_bike.animation["unstable"].length);
             }
             else
             {
                 harlay_bike.animation.Play("unstable");
+                Invoke("running", harlay_bike.animation["unstable"].length);
             }
-            // The delay is always the heavy bike's clip length, whichever bike is active.
-            Invoke("running", heavy_bike.animation["start_run"].length);
         }
     }
 

@@ -27,12 +27,12 @@ public class gs_in_play_mode : MonoBehaviour {
 			cam.GetComponent<SmoothFollowCSharp> ().height = camera_height;
 			cam.GetComponent<SmoothFollowCSharp> ().distance = camera_distt;
 		} else {
-			// Eases only down to about 3 and 1.45, not back to the 2.75 and 1.3 set in Start.
-			if (camera_distt > 3f) {
+			// Eases back to the 2.75 and 1.3 set in Start.
+			if (camera_distt > 2.75f) {
 				camera_distt-=0.25f;
 			}
-			if (camera_height > 1.45f) {
-				camera_height-=0.15f;
+			if (camera_height > 1.3f) {
+				camera_height = Mathf.Max(camera_height - 0.15f, 1.3f);
 			}
 			// Blur fades by 0.01 per frame and the component is turned off once it reaches zero.
 			if (GameObject.Find("Main Camera").GetComponent<MotionBlur>().blurAmount > 0) {

@@ -682,18 +682,18 @@ public class handel_canvas : MonoBehaviour {
 	
 	void after_anim()
 	{
-	  // Reads cat_num when the timer fires, not when it was scheduled, so a second click before
-	  // then changes which pile gets swapped in.
+	  // Reads cat_num when the timer fires, so after a quick second click both timers show the
+	  // same pile; every other pile is hidden.
 	  after_anim_parameterized(cat_num);	
 	}
 	
 	/// <summary>
-	/// i must be between 1 and 3, because pile i-1 is hidden and pile i is shown.
+	/// Shows pile i and hides the others.
 	/// </summary>
 	void after_anim_parameterized(int i)
 	{
-	 bike_biker_axe_pistel_piles[i-1].SetActive(false);
-	 bike_biker_axe_pistel_piles[i].SetActive(true);
+	 for(int j=0;j<bike_biker_axe_pistel_piles.Length;j++)
+	  bike_biker_axe_pistel_piles[j].SetActive(j==i);
 	 bike_biker_axe_pistel_piles[i].animation["player_acc_bile_biker_axe_pistel"].normalizedTime=0;
 	 bike_biker_axe_pistel_piles[i].animation["player_acc_bile_biker_axe_pistel"].speed=1;
 	  

@@ -437,8 +437,7 @@ public class player_actions : MonoBehaviour {
 
                     anim_obj_heavy.animation["kick"].speed = 1.5f;
                     anim_obj_heavy.animation.Play("kick");
-                    // The hit is tested 20% of the way into the clip. The harlay branch also reads
-                    // the heavy model's clip length for this timing.
+                    // The hit is tested 20% of the way into the clip.
                     Invoke("raycast_for_enemy_right", anim_obj_heavy.animation["kick"].length * 0.2f);
                     // Because the clip plays at speed 1.5, its real duration is length / 1.5. For
                     // example, a 1.5 s clip ends after 1 s.
@@ -449,7 +448,7 @@ public class player_actions : MonoBehaviour {
 
                     anim_obj_harlay.animation["kick"].speed = 1.5f;
                     anim_obj_harlay.animation.Play("kick");
-                    Invoke("raycast_for_enemy_right", anim_obj_heavy.animation["kick"].length * 0.2f);
+                    Invoke("raycast_for_enemy_right", anim_obj_harlay.animation["kick"].length * 0.2f);
                     Invoke("done", anim_obj_harlay.animation["kick"].length / 1.5f);
                 }
 

@@ -32,7 +32,7 @@ public class show_stats : MonoBehaviour {
 		stats_bar[0].fillAmount=PlayerPrefs.GetInt("cash",0)/1000000f;
 		stats_bar[1].fillAmount=PlayerPrefs.GetInt("kick",0)/1000f;
 		stats_bar[2].fillAmount=PlayerPrefs.GetInt("punch",0)/1000f;
-		stats_bar[3].fillAmount=(float)PlayerPrefs.GetInt("distt",0);
+		stats_bar[3].fillAmount=PlayerPrefs.GetInt("distt",0)/1000000f;
 		stats_bar[4].fillAmount=PlayerPrefs.GetInt("stunt",0)/500f;
 		stats_bar[5].fillAmount=PlayerPrefs.GetInt("boost",0)/500f;
 		stats_bar[6].fillAmount=PlayerPrefs.GetInt("veh_overtake",0)/5000f;
@@ -48,7 +48,7 @@ public class show_stats : MonoBehaviour {
 		stats_bar_death[0].fillAmount=PlayerPrefs.GetInt("cash",0)/1000000f;
 		stats_bar_death[1].fillAmount=PlayerPrefs.GetInt("kick",0)/1000f;
 		stats_bar_death[2].fillAmount=PlayerPrefs.GetInt("punch",0)/1000f;
-		stats_bar_death[3].fillAmount=(float)PlayerPrefs.GetInt("distt",0);
+		stats_bar_death[3].fillAmount=PlayerPrefs.GetInt("distt",0)/1000000f;
 		stats_bar_death[4].fillAmount=PlayerPrefs.GetInt("stunt",0)/500f;
 		stats_bar_death[5].fillAmount=PlayerPrefs.GetInt("boost",0)/500f;
 		stats_bar_death[6].fillAmount=PlayerPrefs.GetInt("veh_overtake",0)/5000f;

@@ -107,11 +107,11 @@ public class sounds : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The chain's pending Invoke calls are not cancelled here, so a later step can still replace
-	/// this clip.
+	/// The chain's pending Invoke calls are cancelled first, so no later step replaces this clip.
 	/// </summary>
 	void death () {
 
+		CancelInvoke ();
 		play_this.clip = arr_clips [8];
 		play_this.Play();
 

@@ -117,8 +117,7 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			foreach (Tuple<MonoBehaviour, string, float> due in calls.Where(c => c.Item3 <= time + 0.0001f).OrderBy(c => c.Item3).ToList())
 			{
-				calls.Remove(due);
-				if (!due.Item1.gameObject.destroyed)
+				if (calls.Remove(due) && !due.Item1.gameObject.destroyed)
 					call(due.Item1, due.Item2);
 			}
 			send_all("LateUpdate");
@@ -144,6 +143,11 @@ namespace UnityEngine
 		internal static void invoke(MonoBehaviour target, string method, float delay)
 		{
 			calls.Add(Tuple.Create(target, method, time + delay));
+		}
+
+		internal static void cancel_invokes(MonoBehaviour target)
+		{
+			calls.RemoveAll(c => c.Item1 == target);
 		}
 
 		internal static void destroy(GameObject obj, float delay)

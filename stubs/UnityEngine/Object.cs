@@ -173,5 +173,11 @@ namespace UnityEngine
 		{
 			Engine.invoke(this, methodName, time);
 		}
+
+		/// <summary>Drops every pending Invoke of this behaviour.</summary>
+		public void CancelInvoke()
+		{
+			Engine.cancel_invokes(this);
+		}
 	}
 }

@@ -135,6 +135,16 @@ namespace UnityEngine
 			return Math.Abs(f);
 		}
 
+		public static float Min(float a, float b)
+		{
+			return Math.Min(a, b);
+		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
+
 		public static float Lerp(float a, float b, float t)
 		{
 			return a + (b - a) * Math.Clamp(t, 0f, 1f);

@@ -1,4 +1,4 @@
-// Stand-ins for the ad SDK types that the two client interfaces in 002_GoogleMobileAds name.
+// Stand-ins for the ad SDK types that the two client interfaces in src/GoogleMobileAds/Common name.
 namespace GoogleMobileAds.Api
 {
 	public class AdRequest

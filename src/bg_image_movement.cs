@@ -5,31 +5,31 @@ using UnityEngine;
 /// goes in.
 /// </summary>
 public class bg_image_movement : MonoBehaviour {
-	bool move_inword;
-	bool move_outword;
+	bool move_inward;
+	bool move_outward;
 	// Use this for initialization
 	void Start () {
-		move_inword = true;
-		move_outword = false;
+		move_inward = true;
+		move_outward = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (transform.localPosition.z < -49) {
-			move_outword = true;
-			move_inword = false;
+			move_outward = true;
+			move_inward = false;
 		} else if (transform.localPosition.z > -2) {
-			move_outword = false;
-			move_inword = true;
+			move_outward = false;
+			move_inward = true;
 		}
-		if (move_inword) {
+		if (move_inward) {
 			transform.localPosition += new Vector3 (0f, 0f, -7 * Time.deltaTime);
 			// Yaw grows only while under 10 degrees and shrinks only while above 0 when moving
 			// out.
 			if (transform.localEulerAngles.y < 10) {
 				transform.localEulerAngles += new Vector3 (0f, 0.65f * Time.deltaTime, 0f);
 			}
-		} else if (move_outword) {
+		} else if (move_outward) {
 			transform.localPosition += new Vector3 (0f, 0f, 7 * Time.deltaTime);
 			if (transform.localEulerAngles.y > 0) {
 				transform.localEulerAngles += new Vector3 (0f, -Mathf.Min (0.65f * Time.deltaTime, transform.localEulerAngles.y), 0f);

@@ -10,44 +10,44 @@ public class bike_sound_handler : MonoBehaviour {
 /// Expects at least three AudioSources on this object: start, idle, and rev, in that order.
 /// </summary>
 public AudioSource play_this;
-private AudioSource[] arr;
+private AudioSource[] sources;
 public GameObject nitro_parent;
 public GameObject nitro_left;
 public GameObject nitro_right;
 public GameObject start_cat;
-	private bool flag;
+	private bool engine_running;
 
 	// Use this for initialization
 	void Start () {
 		nitro_parent.SetActive (false);
-		flag = false;
+		engine_running = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (start_cat.activeInHierarchy) {
-			if (!flag) {
-				flag = true;
-				// Sound starts 1.2 s after start_cat appears; flag makes this happen once per
+			if (!engine_running) {
+				engine_running = true;
+				// Sound starts 1.2 s after start_cat appears; engine_running makes this happen once per
 				// activation.
-				Invoke("abc", 1.2f);
+				Invoke("start_engine", 1.2f);
 			}
 		} else {
-			if (flag) {
-				flag = false;
+			if (engine_running) {
+				engine_running = false;
 				play_this.Stop		();
-				// Clearing flag stops the idle and rev chain, since both check it before
+				// Clearing engine_running stops the idle and rev chain, since both check it before
 				// scheduling more.
 				nitro_parent.SetActive (false);
 			}
 		}
 	}
-	void abc(){
-		arr = gameObject.GetComponents<AudioSource>();
+	void start_engine(){
+		sources = gameObject.GetComponents<AudioSource>();
 		start_sound();
 	}
 	void start_sound(){
-		play_this = arr[0];
+		play_this = sources[0];
 		play_this.Play ();
 		if (global_haldler.sound_flag) {
 			play_this.volume = 0.7f;
@@ -68,11 +68,11 @@ public GameObject start_cat;
 		}
 	}
 	void idle(){
-		if (flag) {
+		if (engine_running) {
 			nitro_parent.SetActive (true);
 			nitro_left.transform.GetComponent<ParticleSystem> ().startColor = new Color (0.0588f, 0.0588f, 0.0588f);
 			nitro_right.transform.GetComponent<ParticleSystem> ().startColor = new Color (0.0588f, 0.0588f, 0.0588f);
-			play_this = arr [1];
+			play_this = sources [1];
 			play_this.Play ();
 			if (global_haldler.sound_flag) {
 				play_this.volume = 0.7f;
@@ -89,12 +89,12 @@ public GameObject start_cat;
 		}
 	}
 	void vom_voom(){
-		if (flag) {
+		if (engine_running) {
 			nitro_parent.SetActive (true);
 			// The red flashes start 0.25 s into the rev and run as a timed chain through normal_4,
 			// ending grey.
 			Invoke ("red", 0.25f);
-			play_this = arr[2];
+			play_this = sources[2];
 			play_this.Play ();
 			if (global_haldler.sound_flag) {
 				play_this.volume = 0.7f;

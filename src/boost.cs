@@ -42,8 +42,8 @@ public class boost : MonoBehaviour
             timer = UnityEngine.Random.Range(12, 20);
             // Truncating a float in [1, 2.1] gives 1 for most values and 2 only near the top, so
             // the -7.81 lane is picked far more often.
-            int ran = (int)UnityEngine.Random.Range(1f, 2.1f);
-            if (ran == 1)
+            int rand = (int)UnityEngine.Random.Range(1f, 2.1f);
+            if (rand == 1)
             {
                 x_pos = -7.81f;
             }

@@ -188,10 +188,10 @@ public class canvas_handler : MonoBehaviour {
         GameObject.Find("Main Camera").GetComponent<start_sound>().play_go();
         GameObject.Find("go").transform.FindChild("left").gameObject.animation.Play();
         GameObject.Find("go").transform.FindChild("right").gameObject.animation.Play();
-        Invoke("start__", go.animation["start_321"].length);
+        Invoke("end_countdown", go.animation["start_321"].length);
     }
 
-    void start__() {
+    void end_countdown() {
         go.SetActive(false);
         start_cat.SetActive(false);
         play_cat.SetActive(true);

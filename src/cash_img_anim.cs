@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class cash_img_anim : MonoBehaviour {
     public float fadeout_amount;
-    private bool falg;
+    private bool reset_pending;
 	// Use this for initialization
 	void Start () {
 
-        falg = false;
+        reset_pending = false;
 	}
 	
 	// Update is called once per frame
@@ -16,17 +16,17 @@ public class cash_img_anim : MonoBehaviour {
         // rate.
         img.color = img.color - new Color(0, 0, 0, fadeout_amount);
 
-        if (gameObject.activeInHierarchy && !falg)
+        if (gameObject.activeInHierarchy && !reset_pending)
         {
-            falg = true;
+            reset_pending = true;
             // Opacity is reset once a second, so the fade repeats while the object is active.
-            Invoke("abc", 1);
+            Invoke("reset_opacity", 1);
         }
     }
 
 
-    void abc() {
+    void reset_opacity() {
         transform.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
-        falg = false;
+        reset_pending = false;
     }
 }

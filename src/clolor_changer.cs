@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// Pulses the Image alpha between about 0.1 and 1 by change per frame, keeping the colour white.
 /// </summary>
 public class clolor_changer : MonoBehaviour {
-	float color;
+	float alpha;
 	bool dec_alpha;
 	bool inc_alpha;
 	public float change;
@@ -14,21 +14,21 @@ public class clolor_changer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		color = gameObject.GetComponent<Image> ().color.a;
+		alpha = gameObject.GetComponent<Image> ().color.a;
 		// Direction flips only at the bounds, so alpha may step a little past them before turning
 		// back.
-		if (color >= 1) {
+		if (alpha >= 1) {
 			dec_alpha = true;
 			inc_alpha = false;
-		} else if (color <= 0.1f) {
+		} else if (alpha <= 0.1f) {
 			dec_alpha = false;
 			inc_alpha = true;
 		}
 		if (dec_alpha) {
-			color -= change;
+			alpha -= change;
 		} else {
-			color += change;
+			alpha += change;
 		}
-		gameObject.GetComponent<Image> ().color = new Color (1f, 1f, 1f, color);
+		gameObject.GetComponent<Image> ().color = new Color (1f, 1f, 1f, alpha);
 	}
 }

@@ -223,7 +223,7 @@ public class controller_script : MonoBehaviour
 
     void death_func()
     {
-        abc();
+        switch_to_ragdoll();
         if (player_type)
         {
             
@@ -239,7 +239,7 @@ public class controller_script : MonoBehaviour
     }
 
 
-    void abc()
+    void switch_to_ragdoll()
     {
         biker_obj.SetActive(false);
         rackdoll_obj.SetActive(true);

@@ -12,14 +12,14 @@ public class corssing_veh : MonoBehaviour
     private bool flag_crossed;
 
     public GameObject close_cross_arc;
-    private EffectManager effect_1;
+    private EffectManager effect_close_cross;
     public GameObject close_cross_sound;
 
     // Use this for initialization
     void Start()
     {
         flag_crossed = false;
-        effect_1 = close_cross_arc.gameObject.GetComponent<EffectManager>();
+        effect_close_cross = close_cross_arc.gameObject.GetComponent<EffectManager>();
     }
 
     // Update is called once per frame
@@ -50,19 +50,19 @@ public class corssing_veh : MonoBehaviour
                     global_haldler.score += 50;
                     global_haldler.update_traffic_situation();
                     close_cross_arc.SetActive(true);
-                    effect_1.PlayAnimation(0f);
+                    effect_close_cross.PlayAnimation(0f);
                     if (global_haldler.sound_flag)
                     {
                         close_cross_sound.SetActive(true);
                     }
-                    Invoke("deacive_cros_img_with_arc", 1.25f);
+                    Invoke("deactive_cross_sound_and_arc", 1.25f);
                     hit.transform.GetComponent<movement>().passed_by_player = true;
                 }
                 else
                 {
                     global_haldler.score += 10;
                     global_haldler.update_traffic_situation();
-                    Invoke("deacive_cros_img", 1f);
+                    Invoke("deactive_cross_sound", 1f);
                     hit.transform.GetComponent<movement>().passed_by_player = true;
                 }
             }
@@ -83,19 +83,19 @@ public class corssing_veh : MonoBehaviour
                         global_haldler.score += 50;
                         global_haldler.update_traffic_situation();
                         close_cross_arc.SetActive(true);
-                        effect_1.PlayAnimation(0f);
+                        effect_close_cross.PlayAnimation(0f);
                         if (global_haldler.sound_flag)
                         {
                             close_cross_sound.SetActive(true);
                         }
-                        Invoke("deacive_cros_img_with_arc", 1.25f);
+                        Invoke("deactive_cross_sound_and_arc", 1.25f);
                         hit.transform.GetComponent<movement>().passed_by_player = true;
                     }
                     else
                     {
                         global_haldler.score += 10;
                         global_haldler.update_traffic_situation();
-                        Invoke("deacive_cros_img", 1f);
+                        Invoke("deactive_cross_sound", 1f);
                         hit.transform.GetComponent<movement>().passed_by_player = true;
                     }
                 }
@@ -108,12 +108,12 @@ public class corssing_veh : MonoBehaviour
         flag_crossed = false;
     }
 
-    void deacive_cros_img()
+    void deactive_cross_sound()
     {        
         close_cross_sound.SetActive(false);
     }
 
-    void deacive_cros_img_with_arc()
+    void deactive_cross_sound_and_arc()
     {
         close_cross_sound.SetActive(false);
         close_cross_arc.SetActive(false);

@@ -13,7 +13,7 @@ public class enemy_attack : MonoBehaviour {
 	private float attack_speed;
 	private bool can_attack;
 	public bool death;
-	private bool awake_again_happned;
+	private bool awake_again_happened;
 	RaycastHit hit;
 	public AudioClip clip;
 
@@ -43,7 +43,7 @@ public class enemy_attack : MonoBehaviour {
 		// divided by it.
 		attack_speed = Random.Range (1.2f, 1.75f);
 		can_attack = true;
-		awake_again_happned = false;
+		awake_again_happened = false;
 	}
 
 	void OnTriggerStay(Collider obj){
@@ -94,8 +94,8 @@ public class enemy_attack : MonoBehaviour {
 		} else {
 			// While dead, schedule exactly one respawn 6 seconds later; the flag stops repeated
 			// trigger calls from stacking Invokes.
-			if (!awake_again_happned) {
-				awake_again_happned = true;
+			if (!awake_again_happened) {
+				awake_again_happened = true;
 				Invoke ("alive_again", 6);
 			}
 		}

@@ -164,9 +164,9 @@ public class enemy_movement : MonoBehaviour {
 		// over.
 		death_biker.transform.FindChild ("biker-v3").GetComponent<Renderer> ().material = biker_obj.GetComponent<Renderer> ().material;
 		death_biker.SetActive (true);
-		Invoke ("abc", 0.2f);
+		Invoke ("hide_for_respawn", 0.2f);
 	}
-	void abc(){
+	void hide_for_respawn(){
 		biker_obj.SetActive (true);	
 		heavy.SetActive (false);
 		harlay.SetActive (false);

@@ -43,7 +43,7 @@ public class handel_canvas : MonoBehaviour {
 	
 	public AudioClip buton_click;
 	public Text score;
-	bool accesories_pile_status;
+	bool accessories_pile_status;
 	/// <summary>
 	/// Index of the accessory category on show, kept within 0..3. bike_biker_axe_pistel and
 	/// bike_biker_axe_pistel_piles therefore need at least four entries each.
@@ -56,7 +56,7 @@ public class handel_canvas : MonoBehaviour {
 	public GameObject banned_img;
 	public GameObject banned_btn_heavy,banned_btn_harlay;
 	//^ LOADING AGSYNC STUFF
-	private AsyncOperation obj;
+	private AsyncOperation load_operation;
 	public Image loading_bar;
 	void Start()
 	{
@@ -64,7 +64,7 @@ public class handel_canvas : MonoBehaviour {
 		// menu, so the start screen is skipped and the earlier bike is selected again.
 		if(!global_haldler.start_play)
 		{
-			obj=null;
+			load_operation=null;
 			start_cat.SetActive(true);
 			selection_cat.SetActive(false);
 			accessories_cat.SetActive(false);
@@ -168,7 +168,7 @@ public class handel_canvas : MonoBehaviour {
 				
 		}
 		
-		 accesories_pile_status=false;
+		 accessories_pile_status=false;
 		 cat_num=0;
 		 prev.SetActive(false);
 		// Shows the saved cash, or 0 when none is stored.
@@ -177,12 +177,12 @@ public class handel_canvas : MonoBehaviour {
 	}
 	void OnGUI()
 	{   //^ LOAQDING THE SCENE ANSYNCLY
-		// obj is non-null only after start_play_mode, so the bar updates only while loading.
+		// load_operation is non-null only after start_play_mode, so the bar updates only while loading.
 		// fillAmount follows progress, which runs from 0 to 1.
-		if(obj!=null)
+		if(load_operation!=null)
 		{
-			obj.allowSceneActivation=true;
-		loading_bar.fillAmount=obj.progress;
+			load_operation.allowSceneActivation=true;
+		loading_bar.fillAmount=load_operation.progress;
 		}	
 	}
 	void Update()
@@ -486,7 +486,7 @@ public class handel_canvas : MonoBehaviour {
 		  heavy_bike.GetComponent<touch_rotate>().enabled=false;
 		  heavy_bike.transform.eulerAngles=new Vector3(270,270,0);	   
 		  harlay_bike.transform.eulerAngles=new Vector3(0,270,0);	
-		  accesories_pile_status=false;
+		  accessories_pile_status=false;
 		  show_accessories_pile.SetActive(true);
 		  accessories_pile.SetActive(false);
 		  // Both banned buttons are shown again, because each selection handler hides the button
@@ -498,9 +498,9 @@ public class handel_canvas : MonoBehaviour {
 	
 	public void show_hide_accessories_pile()
 	{
-		if(!accesories_pile_status)
+		if(!accessories_pile_status)
 		{
-		 accesories_pile_status=true;
+		 accessories_pile_status=true;
 		 show_accessories_pile.SetActive(false);
 		 accessories_pile.SetActive(true);
 		 // Opening starts the pile clip forward from the beginning. Closing runs it in reverse
@@ -511,17 +511,17 @@ public class handel_canvas : MonoBehaviour {
 		}
 		else
 		{
-		  accesories_pile_status=false;
+		  accessories_pile_status=false;
 		  accessories_pile.animation["accesories pile anim"].normalizedTime=1;
 		  accessories_pile.animation["accesories pile anim"].speed=-1;
 		  accessories_pile.animation.Play();	
 		  // The pile is hidden only after the reversed clip has had its full length to play.
-		  // after_clossing_pile is called by its string name.
-		  Invoke("after_clossing_pile",accessories_pile.animation["accesories pile anim"].length);
+		  // after_closing_pile is called by its string name.
+		  Invoke("after_closing_pile",accessories_pile.animation["accesories pile anim"].length);
 		}
 	}
 	
-	void after_clossing_pile()
+	void after_closing_pile()
 	{
 	   show_accessories_pile.SetActive(true);
 		 accessories_pile.SetActive(false); 	
@@ -931,7 +931,7 @@ public class handel_canvas : MonoBehaviour {
 		// Banner and interstitial ads are hidden before the loading panel shows.
 		AdsManager.SharedObject().HideBanner();
         AdsManager.SharedObject().HideAdmobInterstitial();
-		accesories_pile_status=false;
+		accessories_pile_status=false;
 		show_accessories_pile.SetActive(true);
 		accessories_pile.SetActive(false);
 		if(player_type)
@@ -949,7 +949,7 @@ public class handel_canvas : MonoBehaviour {
 		global_haldler.start_play=true;
 		// OnGUI picks this up from the next frame on, allows activation and drives the loading
 		// bar.
-		obj=Application.LoadLevelAsync("play_mode");
+		load_operation=Application.LoadLevelAsync("play_mode");
 		
 	    
 	}

@@ -24,7 +24,7 @@ public class movement : MonoBehaviour {
 	public bool alive;
 	private bool flag_move_fd;
 	public GameObject points_arc;
-	private EffectManager effect_1;
+	private EffectManager effect_points;
 	private bool show_target;
 	
 	public AudioClip[] arr;
@@ -55,9 +55,9 @@ public class movement : MonoBehaviour {
 		
 		// The cast truncates, so values 0 to 5 are possible. A 5 only comes from 5.0 to 5.9, so it
 		// is rarer than the other colours.
-		int dd=(int)Random.Range(0,5.9f);
+		int color_num=(int)Random.Range(0,5.9f);
 		
-		if(dd==0)
+		if(color_num==0)
 		{
 			// The delivery vans keep their body paint in material slot 2 on LOD0, while every
 			// other car and the vans' LOD1 use slot 1. Any new van name must be added to this list
@@ -76,7 +76,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==1)
+		else if(color_num==1)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -90,7 +90,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==2)
+		else if(color_num==2)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -104,7 +104,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==3)
+		else if(color_num==3)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -118,7 +118,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==4)
+		else if(color_num==4)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -150,7 +150,7 @@ public class movement : MonoBehaviour {
 		player=GameObject.FindWithTag("Player");
 		fire_partical.SetActive(false);
 		flag_move_fd=false;
-		effect_1=points_arc.gameObject.GetComponent<EffectManager>();
+		effect_points=points_arc.gameObject.GetComponent<EffectManager>();
 		
 		// The target marker is chosen once per car at Start. Ammo gained later does not turn it on
 		// for this car.
@@ -180,8 +180,8 @@ public class movement : MonoBehaviour {
 				if(global_haldler.firing && !passed_by_player)
 				{
 					points_arc.SetActive(true);
-					effect_1.Text="20 $$ !!";
-					effect_1.PlayAnimation(0);
+					effect_points.Text="20 $$ !!";
+					effect_points.PlayAnimation(0);
 					// Each shot car adds 20 to the run score and 1 to the saved "veh_crash" count.
 					global_haldler.score+=20;
 					// destroy sets passed_by_player, which also stops the same car from being
@@ -318,10 +318,10 @@ public class movement : MonoBehaviour {
 		}
 		
 		
-		// The cast truncates a float in 0..2, so t is almost always 0 or 1, about half and half.
-		int t=(int)Random.Range(0.0f,2f);
+		// The cast truncates a float in 0..2, so rand is almost always 0 or 1, about half and half.
+		int rand=(int)Random.Range(0.0f,2f);
 		
-		if(t==0)
+		if(rand==0)
 		{
 			lane_num=1;
 			// Lane 1 is at x = -7.95 and lane 2 at x = -5.22. These match the limits used by
@@ -338,11 +338,11 @@ public class movement : MonoBehaviour {
 		
 		can_change_lane=false;
 		
-		// The int overload excludes 3, so t is 0, 1 or 2. That gives about a two-in-three chance
+		// The int overload excludes 3, so rand is 0, 1 or 2. That gives about a two-in-three chance
 		// of a lane change.
-		t=Random.Range(0,3);
+		rand=Random.Range(0,3);
 		
-		if(t==2)
+		if(rand==2)
 		{
 			can_change_lane=false;
 		}
@@ -356,9 +356,9 @@ public class movement : MonoBehaviour {
 		cross_speed=Random.Range(0.6f,1.5f);
 		
 		
-		int dd=(int)Random.Range(0,5.9f);
+		int color_num=(int)Random.Range(0,5.9f);
 		
-		if(dd==0)
+		if(color_num==0)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -372,7 +372,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==1)
+		else if(color_num==1)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -386,7 +386,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==2)
+		else if(color_num==2)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -400,7 +400,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==3)
+		else if(color_num==3)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{
@@ -414,7 +414,7 @@ public class movement : MonoBehaviour {
 			}
 			
 		}
-		else if(dd==4)
+		else if(color_num==4)
 		{
 			if(transform.name!="Model_Cars_Van_Deliver" && transform.name!="Model_Cars_Van_Deliver1" && transform.name!="Model_Cars_Van_Deliver2" && transform.name!="Model_Cars_Van_Deliver3" && transform.name!="Model_Cars_Van_Deliver4" && transform.name!="Model_Cars_Van_Deliver5")
 			{

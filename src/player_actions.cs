@@ -46,7 +46,7 @@ public class player_actions : MonoBehaviour {
 	bool rotate_cam_right;
 
 	public GameObject points_arc;
-	EffectManager effect_1;
+	EffectManager effect_points;
 
 	public GameObject boost;
 	float boost_timer;
@@ -62,7 +62,7 @@ public class player_actions : MonoBehaviour {
 
 
 		// Setup is delayed by 0.2 s, so none of the action methods may be called before then, or
-		// they would use unset fields such as orig_biker, effect_1 and play_this.
+		// they would use unset fields such as orig_biker, effect_points and play_this.
 		Invoke ("delay_start", 0.2f);
 
 	}
@@ -129,12 +129,12 @@ public class player_actions : MonoBehaviour {
 
 		rotate_cam_left = rotate_cam_right = false;
 
-		// effect_1 drives the floating score text; every score award sets its Text and plays it
+		// effect_points drives the floating score text; every score award sets its Text and plays it
 		// from time 0.
-		effect_1 = points_arc.gameObject.GetComponent<EffectManager> ();
+		effect_points = points_arc.gameObject.GetComponent<EffectManager> ();
 
 		boost.SetActive (false);
-		// The boost lasts 5 one-second ticks: decreace_timer removes 1 per second, so it ends
+		// The boost lasts 5 one-second ticks: decrease_timer removes 1 per second, so it ends
 		// after about 5 s.
 		boost_timer = 5f;
 		decrease_boost_timer = true;
@@ -192,12 +192,12 @@ public class player_actions : MonoBehaviour {
 					global_haldler.player_speed = 40f;
 					global_haldler.speed_change_rate = 1.5f;
 
-					// The flag makes sure only one decreace_timer call is pending at a time; it is
+					// The flag makes sure only one decrease_timer call is pending at a time; it is
 					// set again when that call runs.
 					if (decrease_boost_timer) {
 
 						decrease_boost_timer = false;
-						Invoke ("decreace_timer", 1f);
+						Invoke ("decrease_timer", 1f);
 
 					}
 
@@ -572,8 +572,8 @@ public class player_actions : MonoBehaviour {
 
                 // Every stunt is worth 10 points, whichever animation plays.
                 points_arc.SetActive(true);
-                effect_1.Text = "10 $$ !!"; //score shield
-                effect_1.PlayAnimation(0f);
+                effect_points.Text = "10 $$ !!"; //score shield
+                effect_points.PlayAnimation(0f);
                 global_haldler.score += 10;
                 global_haldler.update_traffic_situation();
 
@@ -608,7 +608,7 @@ public class player_actions : MonoBehaviour {
 
 		// The first muzzle flash appears 0.5 s after the pistol is drawn. The gun is put away 1.25
 		// s after it is drawn.
-		Invoke ("instent_flash", 0.5f);
+		Invoke ("instant_flash", 0.5f);
 
 		Invoke ("deactive_hand_pistel", 1.25f);
 
@@ -618,12 +618,12 @@ public class player_actions : MonoBehaviour {
 	/// Called repeatedly: two flashes spawn 0.18 s apart, for fires values 1 and 2. On the third
 	/// call firing is set for 0.1 s instead. deactive_hand_pistel resets the count to 0.
 	/// </summary>
-	void instent_flash () {
+	void instant_flash () {
 
 		fires++;
 		if (fires < 3) {
 			Instantiate (flash, flash_point.position, Quaternion.identity);
-			Invoke ("instent_flash", 0.18f);
+			Invoke ("instant_flash", 0.18f);
 		} else {
 
 			global_haldler.firing = true;
@@ -649,7 +649,7 @@ public class player_actions : MonoBehaviour {
 
 		flash_point = pistel_in_hand.gameObject.transform.FindChild ("flash_point");
 
-		Invoke ("instent_flash_gun", 0.65f);
+		Invoke ("instant_flash_gun", 0.65f);
 
 		// The shotgun is put back at 0.85 s and again at 1.2 s; the second call repeats the same
 		// state.
@@ -661,7 +661,7 @@ public class player_actions : MonoBehaviour {
 	/// <summary>
 	/// A single flash, with firing set for 0.1 s.
 	/// </summary>
-	void instent_flash_gun () {
+	void instant_flash_gun () {
 
 		Instantiate (flash, flash_point.position , Quaternion.identity);
 
@@ -739,8 +739,8 @@ public class player_actions : MonoBehaviour {
 
 					//shield score
 					points_arc.SetActive(true);
-					effect_1.Text = "50 $$ !!";
-					effect_1.PlayAnimation (0f);
+					effect_points.Text = "50 $$ !!";
+					effect_points.PlayAnimation (0f);
 					global_haldler.score += 50;
 					global_haldler.update_traffic_situation ();
 
@@ -771,8 +771,8 @@ public class player_actions : MonoBehaviour {
 
 
 					points_arc.SetActive(true);
-					effect_1.Text = "10 $$ !!";
-					effect_1.PlayAnimation (0f);
+					effect_points.Text = "10 $$ !!";
+					effect_points.PlayAnimation (0f);
 					global_haldler.score += 10;
 					global_haldler.update_traffic_situation ();
 
@@ -810,8 +810,8 @@ public class player_actions : MonoBehaviour {
 
 					//shored score
 					points_arc.SetActive(true);
-					effect_1.Text = "50 $$ !!";
-					effect_1.PlayAnimation (0f);
+					effect_points.Text = "50 $$ !!";
+					effect_points.PlayAnimation (0f);
 					global_haldler.score += 50;
 					global_haldler.update_traffic_situation ();
 
@@ -839,8 +839,8 @@ public class player_actions : MonoBehaviour {
 					//shield score
 
 					points_arc.SetActive(true);
-					effect_1.Text = "10 $$ !!";
-					effect_1.PlayAnimation (0f);
+					effect_points.Text = "10 $$ !!";
+					effect_points.PlayAnimation (0f);
 					global_haldler.score += 10;
 					global_haldler.update_traffic_situation ();
 
@@ -877,8 +877,8 @@ public class player_actions : MonoBehaviour {
 		//shield score
 
 		points_arc.SetActive(true);
-		effect_1.Text = "10 $$ !!";
-		effect_1.PlayAnimation (0f);
+		effect_points.Text = "10 $$ !!";
+		effect_points.PlayAnimation (0f);
 		global_haldler.score += 10;
 		global_haldler.update_traffic_situation ();
 
@@ -923,7 +923,7 @@ public class player_actions : MonoBehaviour {
 
 	}
 
-	void decreace_timer () {
+	void decrease_timer () {
 
 		boost_timer--;
 		decrease_boost_timer = true;

@@ -612,7 +612,7 @@ public class sleectaccessories : MonoBehaviour
 				effect.PlayAnimation(0);
 				// The message hides after 6 seconds; a new purchase inside that time starts a
 				// second timer.
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 				axes_player_heavy[1].SetActive(true);
 				axes_player_harlay[1].SetActive(true);
 				axes_player_heavy[0].SetActive(false);
@@ -626,7 +626,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Not Enough Cash";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 			}
 		}//---------------------------------------------------
 		else if(shooter_ammo_axe[2].activeInHierarchy)
@@ -642,7 +642,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Purchased";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 				axes_player_heavy[2].SetActive(true);
 				axes_player_harlay[2].SetActive(true);
 				axes_player_heavy[0].SetActive(false);
@@ -656,7 +656,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Not Enough Cash";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 			}
 		}//---------------------------------------------------
 		else if(shooter_ammo_axe[3].activeInHierarchy)
@@ -672,7 +672,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Purchased";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 				axes_player_heavy[3].SetActive(true);
 				axes_player_harlay[3].SetActive(true);
 				axes_player_heavy[0].SetActive(false);
@@ -686,7 +686,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Not Enough Cash";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 			}
 		}//---------------------------------------------------
 		else if(shooter_ammo_pistel[1].activeInHierarchy)
@@ -702,7 +702,7 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Purchased";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 				// Swaps both riders' guns so the pick holds whichever rider is used.
 				guns_player_heavy[0].SetActive(false);
 				guns_player_harlay[0].SetActive(false);
@@ -713,14 +713,14 @@ public class sleectaccessories : MonoBehaviour
 				show_msg.SetActive(true);
 				effect.Text = "Not Enough Cash";
 				effect.PlayAnimation(0);
-				Invoke("abc",6);
+				Invoke("hide_msg",6);
 			}
 		}
 	}
 	/// <summary>
 	/// Invoked by name from buy_item; renaming it breaks the Invoke calls with no compile error.
 	/// </summary>
-	private void abc()
+	private void hide_msg()
 	{
 		show_msg.SetActive(false);
 	}

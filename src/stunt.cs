@@ -39,8 +39,8 @@ public class stunt : MonoBehaviour
         {
             timer = UnityEngine.Random.Range(15, 20);
             // Truncation makes 1 the usual result, so the left lane is chosen most of the time.
-            int ran = (int)UnityEngine.Random.Range(1f, 2.1f);
-            if (ran == 1)
+            int rand = (int)UnityEngine.Random.Range(1f, 2.1f);
+            if (rand == 1)
             {
                 x_pos = -7.81f;
             }

@@ -61,7 +61,7 @@ public class canvas_handler : MonoBehaviour {
             big_ammo_btn.SetActive(false);
 
         flag_to_call_once = false;
-        effect_purchased = purchased.gameObject.GetComponent<EffectManager>();
+        effect_purchased = purchased.GetComponent<EffectManager>();
         GameObject.Find("Main Camera").GetComponent<start_sound>().play_3();
         health_bar.fillAmount = 1;
         // Countdown chain three, two, one, go, then play. Each step waits out its own start_321
@@ -125,9 +125,7 @@ public class canvas_handler : MonoBehaviour {
             Time.timeScale = 1;
 
             // Volume comes back only when the "Sound" pref is 0, which is also its default.
-            int val = PlayerPrefs.GetInt("Sound",0);
-
-            if (val == 0)
+            if (PlayerPrefs.GetInt("Sound",0) == 0)
                 AudioListener.volume = 1;
 
             play_cat.SetActive(true);

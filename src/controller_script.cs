@@ -31,9 +31,9 @@ public class controller_script : MonoBehaviour
             player_type = true;
             heavy_bike.SetActive(true);
             harlay_bike.SetActive(false);
-            bike_obj = GameObject.Find(transform.gameObject.transform.name + "/" + heavy_bike.transform.name + "/bike_crb");
-            biker_obj = GameObject.Find(transform.gameObject.transform.name + "/" + heavy_bike.transform.name + "/heavy_biker");
-            rackdoll_obj = GameObject.Find(transform.gameObject.transform.name + "/" + heavy_bike.transform.name + "/rackdoll");
+            bike_obj = GameObject.Find(transform.name + "/" + heavy_bike.transform.name + "/bike_crb");
+            biker_obj = GameObject.Find(transform.name + "/" + heavy_bike.transform.name + "/heavy_biker");
+            rackdoll_obj = GameObject.Find(transform.name + "/" + heavy_bike.transform.name + "/rackdoll");
             
             bike_obj.GetComponent<Renderer>().material.mainTexture = global_haldler.bike;
             bike_obj.GetComponent<Renderer>().material.mainTexture = global_haldler.bike;
@@ -43,9 +43,9 @@ public class controller_script : MonoBehaviour
             player_type = false;
             heavy_bike.SetActive(false);
             harlay_bike.SetActive(true);
-            bike_obj= GameObject.Find(transform.gameObject.transform.name + "/" + harlay_bike.transform.name + "/bike_body");
-            biker_obj = GameObject.Find(transform.gameObject.transform.name + "/" + harlay_bike.transform.name + "/biker_fat");
-            rackdoll_obj = GameObject.Find(transform.gameObject.transform.name + "/" + harlay_bike.transform.name + "/rackdoll");
+            bike_obj= GameObject.Find(transform.name + "/" + harlay_bike.transform.name + "/bike_body");
+            biker_obj = GameObject.Find(transform.name + "/" + harlay_bike.transform.name + "/biker_fat");
+            rackdoll_obj = GameObject.Find(transform.name + "/" + harlay_bike.transform.name + "/rackdoll");
             
         }
         // Applies the selected skins to whichever bike was activated; this must run after bike_obj
@@ -260,7 +260,7 @@ public class controller_script : MonoBehaviour
         GameObject.Find("Main Camera").GetComponent<SmoothFollowCSharp>().enabled = false;
 
         GameObject.Find("Main Camera").GetComponent<SmoothFollowCSharp_rackdoll>().enabled = true;        
-        GameObject.Find("Main Camera").GetComponent<SmoothFollowCSharp_rackdoll>().target= rackdoll_obj.transform.FindChild("Bip01").transform;
+        GameObject.Find("Main Camera").GetComponent<SmoothFollowCSharp_rackdoll>().target= rackdoll_obj.transform.FindChild("Bip01");
     }
 
     void set_global_var()

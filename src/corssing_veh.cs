@@ -19,7 +19,7 @@ public class corssing_veh : MonoBehaviour
     void Start()
     {
         flag_crossed = false;
-        effect_close_cross = close_cross_arc.gameObject.GetComponent<EffectManager>();
+        effect_close_cross = close_cross_arc.GetComponent<EffectManager>();
     }
 
     // Update is called once per frame

@@ -38,9 +38,6 @@ public class global_haldler : MonoBehaviour
 
 	void Awake()
 	{
-		if(start_play==false)
-			start_play=false;
-
 	}
 
 	// Use this for initialization
@@ -53,8 +50,7 @@ public class global_haldler : MonoBehaviour
 			play_volume=PlayerPrefs.GetInt("volume",1);
 
 			// A stored 0, which is also the default when no key exists, means sound on.
-			int flag=PlayerPrefs.GetInt("Sound",0);
-			if(flag==0){
+			if(PlayerPrefs.GetInt("Sound",0)==0){
 				sound_flag=true;
 			}
 			else

@@ -43,14 +43,14 @@ public class movement : MonoBehaviour {
 
 		// The car is looked up by its own name, so each car's name must be unique and must contain
 		// these LOD0/LOD1 child paths. Otherwise Find returns null and Start fails.
-		wheel_fd_right=GameObject.Find(transform.name+"/LOD0/RF_Wheel_LOD0").gameObject;
-		wheel_fd_left=GameObject.Find(transform.name+"/LOD0/LF_Wheel_LOD0").gameObject;
+		wheel_fd_right=GameObject.Find(transform.name+"/LOD0/RF_Wheel_LOD0");
+		wheel_fd_left=GameObject.Find(transform.name+"/LOD0/LF_Wheel_LOD0");
 		
-		wheel_bd_right=GameObject.Find(transform.name+"/LOD0/RB_Wheel_LOD0").gameObject;
-		wheel_bd_left=GameObject.Find(transform.name+"/LOD0/LB_Wheel_LOD0").gameObject;
+		wheel_bd_right=GameObject.Find(transform.name+"/LOD0/RB_Wheel_LOD0");
+		wheel_bd_left=GameObject.Find(transform.name+"/LOD0/LB_Wheel_LOD0");
 
-		body_lod0=GameObject.Find(transform.name+"/LOD0/Car_Body_LOD0").gameObject;
-		body_lod1=GameObject.Find(transform.name+"/LOD1/Car_Body_LOD1").gameObject;
+		body_lod0=GameObject.Find(transform.name+"/LOD0/Car_Body_LOD0");
+		body_lod1=GameObject.Find(transform.name+"/LOD1/Car_Body_LOD1");
 		
 		
 		// The cast truncates, so values 0 to 5 are possible. A 5 only comes from 5.0 to 5.9, so it
@@ -150,7 +150,7 @@ public class movement : MonoBehaviour {
 		player=GameObject.FindWithTag("Player");
 		fire_partical.SetActive(false);
 		flag_move_fd=false;
-		effect_points=points_arc.gameObject.GetComponent<EffectManager>();
+		effect_points=points_arc.GetComponent<EffectManager>();
 		
 		// The target marker is chosen once per car at Start. Ammo gained later does not turn it on
 		// for this car.

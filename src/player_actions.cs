@@ -73,7 +73,7 @@ public class player_actions : MonoBehaviour {
 		// never set here. done() clears all three.
 		flags_called_from = new bool[3]; //1 kick, 2 punch;
 
-		if (global_haldler.who_is_player == true) { //check for player type 
+		if (global_haldler.who_is_player) { //check for player type 
 			player_type = true;
 		} else {
 			player_type = false;
@@ -131,7 +131,7 @@ public class player_actions : MonoBehaviour {
 
 		// effect_points drives the floating score text; every score award sets its Text and plays it
 		// from time 0.
-		effect_points = points_arc.gameObject.GetComponent<EffectManager> ();
+		effect_points = points_arc.GetComponent<EffectManager> ();
 
 		boost.SetActive (false);
 		// The boost lasts 5 one-second ticks: decrease_timer removes 1 per second, so it ends
@@ -604,7 +604,7 @@ public class player_actions : MonoBehaviour {
 		pistel_at_back.SetActive (false);
 		pistel_in_hand.SetActive (true);
 
-		flash_point = pistel_in_hand.gameObject.transform.FindChild ("flash_point");
+		flash_point = pistel_in_hand.transform.FindChild ("flash_point");
 
 		// The first muzzle flash appears 0.5 s after the pistol is drawn. The gun is put away 1.25
 		// s after it is drawn.
@@ -647,7 +647,7 @@ public class player_actions : MonoBehaviour {
 		pistel_at_back.SetActive (false);
 		pistel_in_hand.SetActive (true);
 
-		flash_point = pistel_in_hand.gameObject.transform.FindChild ("flash_point");
+		flash_point = pistel_in_hand.transform.FindChild ("flash_point");
 
 		Invoke ("instant_flash_gun", 0.65f);
 

@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class show_stats : MonoBehaviour {
 
-	public UnityEngine.UI.Image[] stats_bar;
-	public UnityEngine.UI.Image[] stats_bar_death;
+	public Image[] stats_bar;
+	public Image[] stats_bar_death;
 	// Use this for initialization
 	void Start () {
 	

@@ -72,7 +72,7 @@ public class sleectaccessories : MonoBehaviour
 			prices[3].SetActive(false);
 		
 		// show_msg must carry an EffectManager; every buy result message goes through it.
-		effect = show_msg.gameObject.GetComponent<EffectManager>();
+		effect = show_msg.GetComponent<EffectManager>();
 	}
 	
 	// Update is called once per frame

@@ -6,12 +6,12 @@ namespace GoogleMobileAds.Api
     public enum AdPosition
     {
         /// <summary>
-        /// Display the emulator at the top of the screen.
+        /// Display the ad at the top of the screen.
         /// </summary>
         Top,
 
         /// <summary>
-        /// Display the emulator at the bottom of the screen.
+        /// Display the ad at the bottom of the screen.
         /// </summary>
         Bottom
 

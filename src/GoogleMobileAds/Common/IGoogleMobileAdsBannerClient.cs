@@ -1,12 +1,12 @@
 namespace GoogleMobileAds.Common
 {
     /// <summary>
-    /// Base contract for GMA Banner emulators.
+    /// Base contract for GMA banner clients.
     /// </summary>
     internal interface IGoogleMobileAdsBannerClient
     {
         /// <summary>
-        /// Creates the banner emulator.
+        /// Creates the banner view.
         /// </summary>
         /// <param name="adUnitId">The Ad unit identifier.</param>
         /// <param name="adSize">The ad size.</param>

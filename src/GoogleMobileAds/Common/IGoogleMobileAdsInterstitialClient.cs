@@ -1,7 +1,7 @@
 namespace GoogleMobileAds.Common
 {
     /// <summary>
-    /// The contract that Google Mobile Ad emulators must obey.
+    /// The contract that Google Mobile Ads interstitial clients must obey.
     /// </summary>
     internal interface IGoogleMobileAdsInterstitialClient
     {
@@ -24,7 +24,7 @@ namespace GoogleMobileAds.Common
         bool IsLoaded();
 
         /// <summary>
-        /// Shows the interstitial add.
+        /// Shows the interstitial ad.
         /// </summary>
         void ShowInterstitial();
 

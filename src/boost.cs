@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class boost : MonoBehaviour
@@ -20,7 +19,7 @@ public class boost : MonoBehaviour
         player = GameObject.FindWithTag("Player");
         // Seconds until the first boost spawns; the int overload of Random.Range excludes the
         // upper bound, so 12 to 19.
-        timer = UnityEngine.Random.Range(12, 20);
+        timer = Random.Range(12, 20);
         decrease_timer = true;
     }
 
@@ -39,10 +38,10 @@ public class boost : MonoBehaviour
         }
         else
         {
-            timer = UnityEngine.Random.Range(12, 20);
+            timer = Random.Range(12, 20);
             // Truncating a float in [1, 2.1] gives 1 for most values and 2 only near the top, so
             // the -7.81 lane is picked far more often.
-            int rand = (int)UnityEngine.Random.Range(1f, 2.1f);
+            int rand = (int)Random.Range(1f, 2.1f);
             if (rand == 1)
             {
                 x_pos = -7.81f;

@@ -25,7 +25,7 @@ public class enemy_movement : MonoBehaviour {
 	private bool wait = true;
 	private bool boost_and_place_fd;
 	public AudioClip death_clip;
-	public bool flag__;
+	public bool death_started;
 
 
 	// Use this for initialization
@@ -66,7 +66,7 @@ public class enemy_movement : MonoBehaviour {
 			health_bar = GameObject.Find (gameObject.transform.name+"/health/HB");
 		}
 		boost_and_place_fd = true;
-		flag__ = false;
+		death_started = false;
 		Invoke ("running", 1);
 		// Ten second hold before any movement; Update does nothing while wait is true.
 		Invoke ("start_run",10);
@@ -116,9 +116,9 @@ public class enemy_movement : MonoBehaviour {
 				// Health maps directly to bar x scale, so health is expected in 0 to 1.
 				health_bar.transform.localScale = new Vector3 (health, health_bar.transform.localScale.y, health_bar.transform.localScale.z);
 			} else {
-				// flag__ keeps the death sequence to a single run; Start clears it on respawn.
-				if (!flag__) {
-					flag__ = true;
+				// death_started keeps the death sequence to a single run; Start clears it on respawn.
+				if (!death_started) {
+					death_started = true;
 					death_func();
 					}
 			}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class stunt : MonoBehaviour
@@ -19,7 +18,7 @@ public class stunt : MonoBehaviour
     {
         player = GameObject.FindWithTag("Player");
         // First stunt spawn comes after 15 to 24 seconds; later ones come after 15 to 19.
-        timer = UnityEngine.Random.Range(15, 25);
+        timer = Random.Range(15, 25);
         decrease_timer = true;
     }
 
@@ -37,9 +36,9 @@ public class stunt : MonoBehaviour
         }
         else
         {
-            timer = UnityEngine.Random.Range(15, 20);
+            timer = Random.Range(15, 20);
             // Truncation makes 1 the usual result, so the left lane is chosen most of the time.
-            int rand = (int)UnityEngine.Random.Range(1f, 2.1f);
+            int rand = (int)Random.Range(1f, 2.1f);
             if (rand == 1)
             {
                 x_pos = -7.81f;

@@ -36,10 +36,6 @@ public class global_haldler : MonoBehaviour
 
 	public static bool start_play = false;
 
-	void Awake()
-	{
-	}
-
 	// Use this for initialization
 	void Start ()
 	{
